@@ -18,13 +18,9 @@ public class SmoothFollow2D : MonoBehaviour {
     /// at its depth. The target must be assigned.
     /// </summary>
     public void FixedUpdate() {
-        float newPosition = target.position.x;
         Vector3 position = thisTransform.position;
-        position.x = newPosition;
+        position.x = target.position.x;
+        position.y = target.position.y;
         thisTransform.position = position;
-        float newPosition2 = target.position.y;
-        Vector3 position2 = thisTransform.position;
-        position2.y = newPosition2;
-        thisTransform.position = position2;
     }
 }
