@@ -22,7 +22,6 @@ public class GameObject : Object {
 	public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); all.Add(this); }
 	public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-	public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 	public static GameObject Find(string name) => all.FirstOrDefault(g => g && g.name == name);
 	public void SendMessage(string method, object arg = null) {
 		foreach (var c in components.ToArray())

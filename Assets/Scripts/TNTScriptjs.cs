@@ -14,7 +14,7 @@ public class TNTScriptjs : MonoBehaviour {
         soundGO = GameObject.Find("SoundManager");
         // Sound is optional: with no object named SoundManager the crate still explodes, silently.
         if (soundGO)
-            soundManager = (SoundManager)soundGO.GetComponent("SoundManager");
+            soundManager = soundGO.GetComponent<SoundManager>();
     }
     
     public void Update() {
