@@ -36,6 +36,7 @@ public class JobTests : System.IDisposable {
 		Assert.Equal(0f, Body.torque);
 		Hit(crate, scene.tire);
 		Hit(crate, scene.tire);
+		crate.SendMessage("OnTriggerEnter2D", scene.bike.GetComponent<Collider2D>());
 		Assert.Equal(new[] { "fx_mineExplode" }, scene.sound.GetComponent<AudioSource>().played);
 		Assert.Equal((new Vector2(675000, 886500), 100f), (Body.force, Body.torque));
 		Assert.Equal(0f, otherCrate.torque);

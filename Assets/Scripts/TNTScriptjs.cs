@@ -60,6 +60,8 @@ public class TNTScriptjs : MonoBehaviour {
     }
     
     public void doAction() {
+        if (exploded)
+            return;
         // The flag is set before the blast. Turning the collider into a trigger lets the bike pass
         // through the crate.
         exploded = true;
